@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using System.Collections;
-using DG.Tweening;
 using System.Collections.Generic;
 
 public class Scene8 : MonoBehaviour {

@@ -37,7 +37,7 @@ public class Scene10Ribbon : MonoBehaviour
     private void Start()
     {
         Camera.main.aspect = 1.5f;
-        TeldetixAli.ShowAddBanner (TeldetixAli.TeldetixAdPostion.BottomLeft);
+        DorbeVan.ShowAddBanner (DorbeVan.TeldetixAdPostion.BottomLeft);
 
         GameObject.Find("ps").GetComponent<AudioSource>().Play();
         GameObject.Find("spiral").GetComponent<ParticleSystem>().Play();
