@@ -153,4 +153,100 @@ public class JobTests {
 			Assert.Equal (new[] { scene, "selection2" }, World.loaded.Skip (World.loaded.Count - 2));
 		}
 	}
+
+	[Fact]
+	public void J5_PotteryWheelWhileThePedalIsHeld () {
+		Program.Play ("Scene=2", "Scene7", "Shape1_Btn");
+		Scene7 wheel = Script<Scene7> ();
+		Assert.True (wheel.Shape1demo.activeSelf && Button ("pedal-button"));
+		// Let go before the shape is done: the pedal glows again, and holding it again finishes the shape.
+		Program.Play ("Pedal_Shape1_Play/5", "Pedal_Shape1_Stop");
+		Assert.True (wheel.glowPedal.activeSelf);
+		Assert.False (wheel.glowBtn2.activeSelf);
+		Program.Play ("Pedal_Shape1_Play/13", "Pedal_Shape1_Stop");
+		Assert.False (wheel.pedalBtn1Shape.activeSelf);
+		Assert.True (wheel.glowBtn2.activeSelf && Button ("button-2"));
+
+		Program.Play ("Shape2_Btn", "Pedal_Shape2_Play/17", "Pedal_Shape2_Stop");
+		Assert.False (wheel.pedalBtn2Shape.activeSelf);
+		Assert.True (wheel.glowBtn3.activeSelf && Button ("button-3Final"));
+
+		Program.Play ("Shape3_Final_Btn");
+		Assert.True (wheel.finalshape.activeSelf && wheel.pedalBtn3Shape.activeSelf);
+		Program.Play ("Pedal_Shape3_Play/17", "Pedal_Shape3_Stop");
+		Assert.False (wheel.pedalBtn3Shape.activeSelf);
+		Assert.True (GameObject.Find ("final_demo").GetComponent<Animator> ().enabled);
+		Near (-1.97f, -2.3f, At ("next-button").localPosition);
+
+		Program.Play ("next");
+		Next (10);
+	}
+
+	[Fact]
+	public void J6_KilnMachineAndTheWell () {
+		Program.Play ("Scene=3", "Scene8");
+		Scene8 kiln = Script<Scene8> ();
+		Assert.Equal (DorbeVan.TeldetixAdPostion.right, DorbeVan.banner);
+		Near (-0.16f, 0f, At ("Character move").localPosition);
+		Near (0f, 1.97f, At ("up Machine").localPosition);
+		Assert.True (kiln.Glow_Btn.activeSelf && Button ("off Btn"));
+
+		Program.Play ("Machine_On_Btn");
+		Assert.False (kiln.shapeinhand.activeSelf);
+		Assert.True (kiln.shapeinmachine.activeSelf);
+		Near (7.09f, 0f, At ("Character move").localPosition);
+		Program.Play ("Machine_On_Btn");
+		Assert.Equal (59f, At ("pin 1").localEulerAngles.z, 3);
+		Program.Play ("Machine_On_Btn");
+		Near (-0.16f, 0f, At ("Character move trey").localPosition);
+		Program.Play ("Machine_On_Btn");
+		Assert.False (kiln.shapeinmachine.activeSelf);
+		Assert.True (kiln.shapeintrey.activeSelf);
+		Program.Play ("Machine_On_Btn");
+		Assert.Equal (-30f, At ("rightm").localEulerAngles.z, 3);
+		Assert.Equal (30f, At ("leftm").localEulerAngles.z, 3);
+		Assert.True (kiln.Hand.activeSelf && Button ("handle animation"));
+		// A sixth press starts nothing more.
+		Program.Play ("Machine_On_Btn");
+		Assert.True (kiln.on_Btn.activeSelf && Button ("handle animation"));
+		Assert.False (kiln.Glow_Btn.activeSelf || Button ("off Btn"));
+
+		Program.Play ("Well_Handle");
+		Assert.False (kiln.Hand.activeSelf);
+		Assert.Equal (1.41f, At ("buket").localPosition.y, 3);
+		Assert.Equal (1.627f, At ("ropeanimation").localPosition.y, 3);
+		Assert.True (GameObject.Find ("buket").GetComponent<Drag> ());
+		Assert.True (kiln.Hand2.activeSelf);
+
+		Program.Play ("drag:buket:1100:600");
+		Near (3.5f, 1.0f, At ("buket").position);
+		Program.Play ("next");
+		Next (14);
+	}
+
+	[Fact]
+	public void J8_TeapotCapThenSketch () {
+		Program.Play ("Scene=3", "Scene9TeaPot", "Machine_Play_Btnn");
+		Scene9TeaPot teapot = Script<Scene9TeaPot> ();
+		Assert.Equal (DorbeVan.TeldetixAdPostion.Bottom, DorbeVan.banner);
+		Assert.Equal (2.55f, At ("machine'").localPosition.y, 3);
+		Assert.True (teapot.CapGlowBtn.activeSelf && Button ("off cap"));
+
+		Program.Play ("Off_BtnCap");
+		Assert.True (teapot.teapotCap.activeSelf && teapot.BtnGlow.activeSelf && teapot.OffBtn.activeSelf && Button ("off"));
+		Assert.Equal (6.12f, At ("machine'").localPosition.y, 3);
+
+		Program.Play ("Machine_Play_Btnn");
+		Assert.Equal (91, GameObject.Find ("cap (1)").GetComponent<SpriteRenderer> ().sortingOrder);
+		Near (0f, 0f, At ("Sketch Grid Buttond").localPosition);
+		// A third press starts nothing: the machine stays up.
+		Program.Play ("Machine_Play_Btnn");
+		Assert.Equal (6.12f, At ("machine'").localPosition.y, 3);
+		Assert.True (teapot.OnBtn.activeSelf);
+
+		Program.Play ("Sketch_5_Display");
+		Assert.Equal (5, PlayerPrefs.GetInt ("Sketch"));
+		Program.Play ("next");
+		Next (17);
+	}
 }
