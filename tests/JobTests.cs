@@ -249,4 +249,122 @@ public class JobTests {
 		Program.Play ("next");
 		Next (17);
 	}
+
+	// The sketch and the ribbon are carried from scene to scene in PlayerPrefs: start with none.
+	static void Unchosen () {
+		PlayerPrefs.SetInt ("Sketch", 0);
+		PlayerPrefs.SetInt ("Ribbon", 0);
+	}
+
+	[Fact]
+	public void J9_BoxFoldedAndRibbonTied () {
+		Unchosen ();
+		Program.Play ("Scene=2", "Scene9Sketch", "Machine_Play_Btn", "Sketch_4_Display", "Scene10Ribbon");
+		Scene10Ribbon box = Script<Scene10Ribbon> ();
+		Assert.Equal (DorbeVan.TeldetixAdPostion.BottomLeft, DorbeVan.banner);
+		Assert.True (box.Sketch_4_onShape.activeSelf);
+		Assert.False (box.Sketch_1_onShape.activeSelf || box.Sketch_2_onShape.activeSelf || box.Sketch_3_onShape.activeSelf || box.Sketch_5_onShape.activeSelf);
+
+		Program.Play ("Piece1_Box", "Piece2_Box", "Piece3_Box", "Piece4_Box");
+		Near (2.197f, -0.791f, At ("box 1").localPosition);
+		Near (3.912f, -0.723f, At ("box 2").localPosition);
+		Near (3.021f, -0.681f, At ("box 3").localPosition);
+		Near (3.52f, -1.14f, At ("box 4").localPosition);
+		Assert.Equal (3.22f, At ("box-ribbon (1)").localPosition.x, 3);
+		Assert.True (GameObject.Find ("box-ribbon (1)").GetComponent<BoxCollider> ().enabled);
+
+		Program.Play ("Ribbon_Machine_Down");
+		Assert.False (box.glowribbonmachine.activeSelf);
+		Near (0f, 0f, At ("Ribbon Grid Buttond").localPosition);
+		Assert.True (new[] { "1r", "2r", "3r", "4r", "5r" }.All (Button));
+
+		Program.Play ("Ribbon_2_Display");
+		Assert.True (box.Ribbon_2_onBox.activeSelf && box.tittle.activeSelf);
+		Assert.False (box.Ribbon_1_onBox.activeSelf || box.Ribbon_3_onBox.activeSelf || box.Ribbon_4_onBox.activeSelf || box.Ribbon_5_onBox.activeSelf);
+		Assert.Equal (2, PlayerPrefs.GetInt ("Ribbon"));
+		Assert.False (Button ("2r"));
+		Near (1f, -2.41f, At ("next-button").localPosition);
+		Program.Play ("next");
+		Next (19);
+	}
+
+	[Fact]
+	public void J10_TruckDeliversTheBox () {
+		Unchosen ();
+		Program.Play ("Scene=1", "Scene10Ribbon", "Ribbon_Machine_Down", "Ribbon_2_Display", "Scene11");
+		Scene11 delivery = Script<Scene11> ();
+		Assert.Equal (DorbeVan.TeldetixAdPostion.TopCenter, DorbeVan.banner);
+		Assert.True (delivery.Ribbon_2_onBox.activeSelf);
+		Assert.False (delivery.Ribbon_1_onBox.activeSelf || delivery.Ribbon_3_onBox.activeSelf || delivery.Ribbon_4_onBox.activeSelf || delivery.Ribbon_5_onBox.activeSelf);
+
+		Program.Play ("truckMove");
+		Assert.False (delivery.truckbtn.activeSelf);
+		Near (2.5f, 0f, At ("truckItems").localPosition);
+		Near (3.6f, -2.01f, At ("next-button").localPosition);
+		Program.Play ("next");
+		Next (21);
+	}
+
+	[Fact]
+	public void J11_Unboxing () {
+		Unchosen ();
+		Program.Play ("Scene=1", "Scene9Sketch", "Machine_Play_Btn", "Sketch_3_Display", "Scene10Ribbon", "Ribbon_Machine_Down", "Ribbon_4_Display", "Scene12");
+		Scene12 unboxing = Script<Scene12> ();
+		GameObject[] sketches = { unboxing.Sketch_1_onShape, unboxing.Sketch_2_onShape, unboxing.Sketch_3_onShape, unboxing.Sketch_4_onShape, unboxing.Sketch_5_onShape };
+		GameObject[] ribbons = { unboxing.Ribbon_1_onBox, unboxing.Ribbon_2_onBox, unboxing.Ribbon_3_onBox, unboxing.Ribbon_4_onBox, unboxing.Ribbon_5_onBox };
+		Assert.Equal (new[] { false, false, true, false, false }, sketches.Select (sketch => sketch.activeSelf));
+		Assert.Equal (new[] { false, false, false, true, false }, ribbons.Select (ribbon => ribbon.activeSelf));
+
+		Program.Play ("ribbon_Deactive");
+		Assert.True (ribbons.All (ribbon => ribbon.GetComponent<SpriteRenderer> ().sortingOrder == -1 && !ribbon.GetComponent<tk2dButton> ().enabled));
+		Assert.False (unboxing.yellowribbon.activeSelf);
+		Assert.True (Button ("closebox1"));
+
+		Program.Play ("Close_Box1", "Close_Box2", "Close_Box3", "Close_Box4");
+		Near (1.46f, -0.86f, At ("closebox1").localPosition);
+		Near (4.59f, -0.56f, At ("closebox2").localPosition);
+		Assert.Equal (12.54f, At ("closebox2").localEulerAngles.z, 3);
+		Near (2.8f, -0.53f, At ("closebox3").localPosition);
+		Near (4f, -1.29f, At ("closebox4").localPosition);
+		Assert.Equal (0.51f, At ("Shapes").localPosition.y, 3);
+		Assert.Equal (2.52f, At ("Character move").localPosition.x, 3);
+		Assert.True (GameObject.Find ("Shapes").GetComponent<BoxCollider> ().enabled);
+		Assert.True (unboxing.handpotdrag.activeSelf);
+		Program.Play ("next");
+		Next (0);
+	}
+
+	[Fact]
+	public void J12_PotReachesTheHands () {
+		// Something other than the pot entering the hands' trigger does nothing.
+		Program.Play ("Scene12Collider", "enter:Ball");
+		Scene12Collider hands = Script<Scene12Collider> ();
+		Assert.False (hands.hand2potdrag.activeSelf || hands.PotCollider.activeSelf);
+		Assert.Null (At ("Shapes").parent);
+
+		Program.Play ("enter:Shapes");
+		Assert.False (hands.handpotdrag.activeSelf);
+		Near (-1.26f, 1.6f, At ("Shapes").localPosition);
+		Assert.Equal ("colliderforpotposition", At ("Shapes").parent.name);
+		Assert.Equal (1.46f, At ("Character move").localPosition.x, 3);
+		Assert.True (hands.hand2potdrag.activeSelf && hands.PotCollider.activeSelf);
+		Assert.True (GameObject.Find ("Shapes").GetComponent<Drag> ());
+
+		Program.Play ("drag:Shapes:900:600");
+		Near (1.5f, 1.0f, At ("Shapes").position);
+	}
+
+	[Fact]
+	public void J13_PotSetDownForTheBandParade () {
+		Program.Play ("ScenetwelvesecondPotDrag");
+		GameObject background = GameObject.Find ("b.g27 (1)");
+		Program.Play ("enter:Shapes");
+		Assert.False (Script<ScenetwelvesecondPotDrag> ().hand2potdrag.activeSelf);
+		Near (0.52f, -0.07f, At ("Shapes").localPosition);
+		Near (0.4763037f, 0.5179774f, At ("Shapes").localScale);
+		Assert.Equal (-6f, At ("Character move").localPosition.x, 3);
+		Assert.False (background);
+		Assert.True (GameObject.Find ("Band-2").GetComponent<AudioSource> ().playing);
+		Near (2.73f, -2.3f, At ("next-button").localPosition);
+	}
 }
