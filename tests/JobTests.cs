@@ -1,5 +1,7 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Advertisements;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine stand-in is one static world: the tests take turns.
@@ -366,5 +368,155 @@ public class JobTests {
 		Assert.False (background);
 		Assert.True (GameObject.Find ("Band-2").GetComponent<AudioSource> ().playing);
 		Near (2.73f, -2.3f, At ("next-button").localPosition);
+	}
+
+	[Fact]
+	public void J14_RewardedVideoUnlocksTheLevel () {
+		PlayerPrefs.SetInt ("RewardedButtonGameObject", 0);
+		Program.Play ("RewardedButtonGameObject", "OnMouseDown");
+		RewardedButtonGameObject button = Script<RewardedButtonGameObject> ();
+		Assert.Same (button.lockIcon, button.videoIcon.GetComponent<SpriteRenderer> ().sprite);
+		Assert.Equal (new Color (60 / 255f, 50 / 255f, 50 / 255f, 1f), button.GetComponent<SpriteRenderer> ().color);
+		Animator popUp = button.RewardedPopUp.GetComponent<Animator> ();
+		Assert.True (popUp.enabled);
+		Assert.Equal ("RewardedPop", popUp.state);
+		Assert.Equal (0, PlayerPrefs.GetInt ("RewardedButtonGameObject"));
+
+		// Only a test's own call makes a video ready. Skipped, or failed to show, it rewards nothing.
+		try {
+			Advertisement.ready = true;
+			foreach (ShowResult ending in new[] { ShowResult.Skipped, ShowResult.Failed }) {
+				Advertisement.result = ending;
+				Program.Play ("RewardedButtonGameObject", "OnMouseDown");
+				Assert.True (Script<RewardedButtonGameObject> ());
+				Assert.Equal (0, PlayerPrefs.GetInt ("RewardedButtonGameObject"));
+			}
+			Advertisement.result = ShowResult.Finished;
+			Program.Play ("RewardedButtonGameObject");
+			button = Script<RewardedButtonGameObject> ();
+			GameObject icon = button.videoIcon;
+			Program.Play ("OnMouseDown");
+			Assert.Equal (1, PlayerPrefs.GetInt ("RewardedButtonGameObject"));
+			Assert.False (button);
+			Assert.False (icon);
+			Assert.True (button.GetComponent<BoxCollider> ().enabled && button.GetComponent<tk2dButton> ().enabled);
+		} finally {
+			Advertisement.ready = false;
+			Advertisement.result = ShowResult.Failed;
+		}
+
+		// The reward holds: loaded again, with no video ready, it unlocks at Start.
+		Program.Play ("RewardedButtonGameObject");
+		button = Script<RewardedButtonGameObject> ();
+		Assert.False (button);
+		Assert.True (button.GetComponent<BoxCollider> ().enabled && button.GetComponent<tk2dButton> ().enabled);
+		PlayerPrefs.SetInt ("RewardedButtonGameObject", 0);
+	}
+
+	[Fact]
+	public void J15_ExitPopUpLeavesTheGame () {
+		Program.Play ("ExitPopUp", "RateUs_Android=market://details?id=pottery", "MoreFun_Android=market://search?q=kids");
+		ExitPopUp exit = Script<ExitPopUp> ();
+		GameObject[] page = { exit.playOfMainPage, exit.rateOfMainPage, exit.moreFunOfMainPage };
+		Assert.False (exit.ExitPopBg.activeSelf);
+
+		Program.Play ("Escape");
+		Assert.True (exit.ExitPopBg.activeSelf);
+		Assert.Contains (exit.ExitPopBg.GetComponent<Image> ().color, exit.arrayOfColors);
+		Assert.DoesNotContain (page, shown => shown.activeSelf);
+
+		Program.Play ("NoButton");
+		Assert.Same (exit.buttonClickSound, exit.buttonAudioSource.lastShot);
+		Assert.False (exit.ExitPopBg.activeSelf);
+		Assert.Equal (Color.white, exit.ExitPopBg.GetComponent<Image> ().color);
+		Assert.All (page, shown => Assert.True (shown.activeSelf));
+
+		Program.Play ("rateButton", "moreFunButton");
+		Assert.Equal (new[] { "market://details?id=pottery", "market://search?q=kids" }, Application.opened.Skip (Application.opened.Count - 2));
+
+		// Yes quits: nothing after it is played.
+		Program.Play ("Escape", "YesButton", "NoButton");
+		Assert.True (World.quit);
+		Assert.True (exit.ExitPopBg.activeSelf);
+
+		// With no play button on the page, the others still hide.
+		Program.Play ("ExitPopUp", "playOfMainPage=", "Escape", "NoButton", "Escape");
+		exit = Script<ExitPopUp> ();
+		Assert.Null (exit.playOfMainPage);
+		Assert.True (exit.ExitPopBg.activeSelf);
+		Assert.False (exit.rateOfMainPage.activeSelf || exit.moreFunOfMainPage.activeSelf);
+	}
+
+	[Fact]
+	public void J16_EndingScene () {
+		Program.Play ("last_scene_script");
+		Near (0f, 4.71f, At ("text").localPosition);
+		Assert.True (GameObject.Find ("text_sound").GetComponent<AudioSource> ().playing && GameObject.Find ("Band-2").GetComponent<AudioSource> ().playing);
+		Near (-22.75f, 0f, At ("characters").localPosition);
+
+		Program.Play ("next_button_come");
+		Assert.True (GameObject.Find ("Spiral").GetComponent<ParticleSystem> ().playing && GameObject.Find ("Gud").GetComponent<ParticleSystem> ().playing);
+		Near (368f, -47f, At ("next").localPosition);
+		// Its body is empty: it goes nowhere.
+		Program.Play ("gotonext");
+		Assert.Equal ("last_scene_script", World.loaded.Last ());
+	}
+
+	[Fact]
+	public void J17_JewelleryThreading () {
+		Program.Play ("selected_jewlery=1", "selected_braslet=1", "selected_neclus=0", "store_material=1", "thread_hook_script");
+		thread_hook_script hook = Script<thread_hook_script> ();
+		Assert.True (hook.select_jewllery_stand[1].activeSelf && hook.b_selected[1].activeSelf && hook.n_selected[0].activeSelf && hook.b1_gold_silver_stand[1].activeSelf);
+		Near (0.16f, -0.85f, At ("stands").localPosition);
+		Transform canvas = At ("Canvas");
+		Assert.True (canvas.Find ("hook_button").gameObject.activeSelf);
+		Assert.True (hook.b_h_gold_silver[1].GetComponent<SpriteRenderer> ().enabled);
+
+		Program.Play ("h_t_button");
+		Assert.False (canvas.Find ("hook_button").gameObject.activeSelf);
+		Near (3.51f, 2.6f, At ("h_t_machine").localPosition);
+		Assert.True (canvas.Find ("on").gameObject.activeSelf);
+		Assert.True (GameObject.Find ("indicator").GetComponent<SpriteRenderer> ().enabled);
+		Assert.False (GameObject.Find ("on_png").GetComponent<SpriteRenderer> ().enabled);
+
+		Program.Play ("machine");
+		Near (-5.59f, 2.6f, At ("h_t_machine").localPosition);
+		Near (0.16f, 5.81f, At ("stands").localPosition);
+		Near (368f, -47f, At ("next").localPosition);
+		AudioSource click = GameObject.Find ("Clik_1").GetComponent<AudioSource> ();
+		click.Stop ();
+		Program.Play ("gotonext");
+		Assert.True (click.playing);
+
+		// A necklace: the needle works it, lower down.
+		Program.Play ("selected_jewlery=2", "selected_braslet=0", "selected_neclus=2", "store_material=0", "thread_hook_script", "h_t_button");
+		Assert.True (Script<thread_hook_script> ().n2_gold_silver_stand[0].activeSelf);
+		Assert.DoesNotContain (World.objects, go => go.name == "needle");
+		Program.Play ("machine");
+		Assert.Contains (World.objects, go => go.name == "needle" && go.components.OfType<Animator> ().Any ());
+		Near (-5.59f, 2.77f, At ("h_t_machine").localPosition);
+
+		// Nothing chosen: the hook does not move.
+		Program.Play ("selected_jewlery=0", "selected_braslet=0", "selected_neclus=0", "thread_hook_script", "h_t_button");
+		Near (0f, 0f, At ("h_t_machine").localPosition);
+	}
+
+	// The branches the jobs leave out: every chosen path's next scene, and the other bracelet and necklace.
+	[Fact]
+	public void EveryChoiceLeadsOnToItsOwnScene () {
+		string[] scenes = { "Scene7", "Scene8", "Scene10Ribbon", "Scene11" };
+		int[,] next = { { 9, 10, 11 }, { 12, 13, 14 }, { 18, 19, 20 }, { 21, 22, 23 } };
+		for (int s = 0; s < scenes.Length; s++)
+			for (int path = 1; path <= 3; path++) {
+				Program.Play ("Scene=" + path, scenes[s], "next");
+				Next (next[s, path - 1]);
+			}
+
+		Program.Play ("selected_jewlery=1", "selected_braslet=2", "selected_neclus=0", "store_material=0", "thread_hook_script", "h_t_button", "machine");
+		Assert.True (Script<thread_hook_script> ().b2_gold_silver_stand[0].activeSelf);
+		Near (-5.59f, 2.6f, At ("h_t_machine").localPosition);
+		Program.Play ("selected_jewlery=2", "selected_braslet=0", "selected_neclus=1", "store_material=1", "thread_hook_script", "h_t_button", "machine");
+		Assert.True (Script<thread_hook_script> ().n1_gold_silver_stand[1].activeSelf);
+		Near (-5.59f, 2.9f, At ("h_t_machine").localPosition);
 	}
 }
