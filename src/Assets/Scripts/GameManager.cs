@@ -6,7 +6,8 @@ public class GameManager {
 	// The pottery path chosen: 1, 2 or 3.
 	public int Scene;
 
-	// The jewellery chosen: 1 a bracelet, 2 a necklace; which one of each; 0 gold or 1 silver.
+	// The jewellery chosen (1 or 2), the bracelet or the necklace (1 or 2, 0 for none), and the index of its
+	// material among the gold and silver stands.
 	public int selected_jewlery;
 	public int selected_braslet;
 	public int selected_neclus;
