@@ -31,8 +31,7 @@ public class iTween : MonoBehaviour {
 	}
 
 	public static void MoveTo (GameObject target, Hashtable args) {
-		bool local = args["islocal"] is bool && (bool)args["islocal"];
-		Vector3 start = local ? target.transform.localPosition : target.transform.position;
+		Vector3 start = Local (args) ? target.transform.localPosition : target.transform.position;
 		Launch (target, args, "move", start, args.Contains ("position") ? (Vector3)args["position"] : Axes (start, args, false));
 	}
 
@@ -58,14 +57,21 @@ public class iTween : MonoBehaviour {
 
 	// Every tween of the object ends where it is.
 	public static void Stop (GameObject target) {
+		if (End (target, null)) World.Trace (target.name + " stops");
+	}
+
+	// Ends the object's tweens of that kind, or of every kind; false when it had none.
+	static bool End (GameObject target, string kind) {
 		bool any = false;
 		foreach (Component c in target.components.ToArray ())
-			if (c is iTween) {
+			if (c is iTween && (kind == null || ((iTween)c).kind == kind)) {
 				c.Remove ();
 				any = true;
 			}
-		if (any) World.Trace (target.name + " stops");
+		return any;
 	}
+
+	static bool Local (Hashtable args) { return args["islocal"] is bool && (bool)args["islocal"]; }
 
 	// The start with the axes that the arguments name set to them, or moved by them.
 	static Vector3 Axes (Vector3 start, Hashtable args, bool by) {
@@ -77,13 +83,12 @@ public class iTween : MonoBehaviour {
 
 	// A new tween of the same kind on an object replaces the running one.
 	static void Launch (GameObject target, Hashtable args, string kind, Vector3 from, Vector3 to) {
-		foreach (Component c in target.components.ToArray ())
-			if (c is iTween && ((iTween)c).kind == kind) c.Remove ();
+		End (target, kind);
 		iTween tween = target.AddComponent<iTween> ();
 		tween.kind = kind;
 		tween.from = from;
 		tween.to = to;
-		tween.local = args["islocal"] is bool && (bool)args["islocal"];
+		tween.local = Local (args);
 		object ease = args["easetype"];
 		tween.ease = ease is string ? (EaseType)Enum.Parse (typeof (EaseType), (string)ease) : ease is EaseType ? (EaseType)ease : EaseType.linear;
 		Vector3 way = Vector3.Plus (to, from, -1f);
