@@ -7,7 +7,7 @@ using Xunit;
 // The engine stand-in is one static world: the tests take turns.
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// Each job of ../shared/JOBS.md, played with the host's own Play, as a player runs it.
+// Each job of the game, played with the host's own Play, as a player runs it.
 public class JobTests {
 
 	static T Script<T> () where T : MonoBehaviour { return (T)World.script; }
