@@ -115,14 +115,14 @@ public class ExitPopUp : MonoBehaviour
 	public void rateButton()
 	{
 		buttonAudioSource.PlayOneShot(buttonClickSound);
-		Application.OpenURL(RateUs_Android);
+		Application.OpenURL(Application.platform == RuntimePlatform.IPhonePlayer ? RateUs_iOS : RateUs_Android);
 
 	}
 
 	public void moreFunButton()
 	{
 		buttonAudioSource.PlayOneShot(buttonClickSound);
-		Application.OpenURL(MoreFun_Android);
+		Application.OpenURL(Application.platform == RuntimePlatform.IPhonePlayer ? MoreFun_iOS : MoreFun_Android);
 
 	}
 

@@ -380,8 +380,13 @@ namespace UnityEngine {
 		public static void LogError (object message) { World.Trace (message.ToString ()); }
 	}
 
+	public enum RuntimePlatform { Android, IPhonePlayer }
+
 	public static class Application {
 		internal static readonly List<string> opened = new List<string> ();
+
+		// The host plays the Android build; only a test may play the iPhone one.
+		public static RuntimePlatform platform { get; internal set; }
 
 		// The host stops after the current step; the process goes on.
 		public static void Quit () {

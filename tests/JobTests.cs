@@ -433,6 +433,14 @@ public class JobTests {
 
 		Program.Play ("rateButton", "moreFunButton");
 		Assert.Equal (new[] { "market://details?id=pottery", "market://search?q=kids" }, Application.opened.Skip (Application.opened.Count - 2));
+		// On an iPhone the same buttons open the iOS links.
+		try {
+			Application.platform = RuntimePlatform.IPhonePlayer;
+			Program.Play ("RateUs_iOS=itms-apps://rate", "MoreFun_iOS=itms-apps://more", "rateButton", "moreFunButton");
+			Assert.Equal (new[] { "itms-apps://rate", "itms-apps://more" }, Application.opened.Skip (Application.opened.Count - 2));
+		} finally {
+			Application.platform = RuntimePlatform.Android;
+		}
 
 		// Yes quits: nothing after it is played.
 		Program.Play ("Escape", "YesButton", "NoButton");
