@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -112,7 +111,7 @@ public class Scene11 : MonoBehaviour
 		GameObject.Find("hit (5)").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("hit (6)").GetComponent<ParticleSystem>().Play();
 		iTween.Stop(GameObject.Find("truck_play_Btn"));
-		iTween.MoveTo(GameObject.Find("truckItems"), iTween.Hash("x", -1.54f, "time", 7f, "easetype", iTween.EaseType.linear, "islocal", true, "oncomplete", "truckForward", "oncompletetarget", base.gameObject));
+		iTween.MoveTo(GameObject.Find("truckItems"), iTween.Hash("x", -1.54f, "time", 7f, "easetype", iTween.EaseType.linear, "islocal", true, "oncomplete", "truckForward", "oncompletetarget", gameObject));
 		iTween.RotateBy(GameObject.Find("tyre"), iTween.Hash("z", -90f, "speed", 100f, "easetype", iTween.EaseType.linear, "islocal", true, "looptype", iTween.LoopType.loop));
 		iTween.RotateBy(GameObject.Find("tyre (1)"), iTween.Hash("z", -90f, "speed", 100f, "easetype", iTween.EaseType.linear, "islocal", true, "looptype", iTween.LoopType.loop));
 	}
