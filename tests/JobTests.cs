@@ -28,7 +28,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J7_SketchMachineStampsTheChosenSketch () {
+	public void SketchMachineStampsTheChosenSketch () {
 		Program.Play ("Scene=1", "Scene9Sketch", "Machine_Play_Btn");
 		Scene9Sketch sketch = Script<Scene9Sketch> ();
 		Assert.Equal (DorbeVan.TeldetixAdPostion.BottomCenter, DorbeVan.banner);
@@ -55,7 +55,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J1_CraneDigsTheMud () {
+	public void CraneDigsTheMud () {
 		Program.Play ("Scene3");
 		Scene3 crane = Script<Scene3> ();
 		Near (-4.11f, 0f, At ("truckitems").localPosition);
@@ -85,7 +85,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J2_ConveyerMotorFanAndFunnelFillTheTruck () {
+	public void ConveyerMotorFanAndFunnelFillTheTruck () {
 		Program.Play ("Scene4", "conveyer_Belt_Btn1");
 		Scene4 belt = Script<Scene4> ();
 		Assert.True (belt.mud1_ground.activeSelf && belt.mud2_ground.activeSelf && belt.mud3_ground.activeSelf);
@@ -113,7 +113,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J3_TruckCarriesTheMudWhileHeld () {
+	public void TruckCarriesTheMudWhileHeld () {
 		Program.Play ("Scene5", "truckMove");
 		Assert.False (Script<Scene5> ().truckbtn.activeSelf);
 		Near (2.5f, 0f, At ("truckItems").localPosition);
@@ -129,7 +129,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J4_WaterAndMudMixed () {
+	public void WaterAndMudMixed () {
 		Program.Play ("Scene=1", "Scene6", "Water_Btn");
 		Scene6 mix = Script<Scene6> ();
 		Assert.True (mix.Onbtn.activeSelf && mix.Mudcharacter.activeSelf);
@@ -148,7 +148,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J18_EscapeGoesBackToTheSelectionScreen () {
+	public void EscapeGoesBackToTheSelectionScreen () {
 		string[] scenes = { "Scene3", "Scene4", "Scene5", "Scene6", "Scene7", "Scene8", "Scene9Sketch", "Scene9TeaPot", "Scene10Ribbon", "Scene11", "Scene12" };
 		foreach (string scene in scenes) {
 			Program.Play (scene, "Escape");
@@ -157,7 +157,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J5_PotteryWheelWhileThePedalIsHeld () {
+	public void PotteryWheelWhileThePedalIsHeld () {
 		Program.Play ("Scene=2", "Scene7", "Shape1_Btn");
 		Scene7 wheel = Script<Scene7> ();
 		Assert.True (wheel.Shape1demo.activeSelf && Button ("pedal-button"));
@@ -185,7 +185,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J6_KilnMachineAndTheWell () {
+	public void KilnMachineAndTheWell () {
 		Program.Play ("Scene=3", "Scene8");
 		Scene8 kiln = Script<Scene8> ();
 		Assert.Equal (DorbeVan.TeldetixAdPostion.right, DorbeVan.banner);
@@ -227,7 +227,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J8_TeapotCapThenSketch () {
+	public void TeapotCapThenSketch () {
 		Program.Play ("Scene=3", "Scene9TeaPot", "Machine_Play_Btnn");
 		Scene9TeaPot teapot = Script<Scene9TeaPot> ();
 		Assert.Equal (DorbeVan.TeldetixAdPostion.Bottom, DorbeVan.banner);
@@ -259,7 +259,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J9_BoxFoldedAndRibbonTied () {
+	public void BoxFoldedAndRibbonTied () {
 		Unchosen ();
 		Program.Play ("Scene=2", "Scene9Sketch", "Machine_Play_Btn", "Sketch_4_Display", "Scene10Ribbon");
 		Scene10Ribbon box = Script<Scene10Ribbon> ();
@@ -291,7 +291,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J10_TruckDeliversTheBox () {
+	public void TruckDeliversTheBox () {
 		Unchosen ();
 		Program.Play ("Scene=1", "Scene10Ribbon", "Ribbon_Machine_Down", "Ribbon_2_Display", "Scene11");
 		Scene11 delivery = Script<Scene11> ();
@@ -308,7 +308,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J11_Unboxing () {
+	public void Unboxing () {
 		Unchosen ();
 		Program.Play ("Scene=1", "Scene9Sketch", "Machine_Play_Btn", "Sketch_3_Display", "Scene10Ribbon", "Ribbon_Machine_Down", "Ribbon_4_Display", "Scene12");
 		Scene12 unboxing = Script<Scene12> ();
@@ -337,7 +337,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J12_PotReachesTheHands () {
+	public void PotReachesTheHands () {
 		// Something other than the pot entering the hands' trigger does nothing.
 		Program.Play ("Scene12Collider", "enter:Ball");
 		Scene12Collider hands = Script<Scene12Collider> ();
@@ -357,7 +357,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J13_PotSetDownForTheBandParade () {
+	public void PotSetDownForTheBandParade () {
 		Program.Play ("ScenetwelvesecondPotDrag");
 		GameObject background = GameObject.Find ("b.g27 (1)");
 		Program.Play ("enter:Shapes");
@@ -371,7 +371,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J14_RewardedVideoUnlocksTheLevel () {
+	public void RewardedVideoUnlocksTheLevel () {
 		PlayerPrefs.SetInt ("RewardedButtonGameObject", 0);
 		Program.Play ("RewardedButtonGameObject", "OnMouseDown");
 		RewardedButtonGameObject button = Script<RewardedButtonGameObject> ();
@@ -414,7 +414,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J15_ExitPopUpLeavesTheGame () {
+	public void ExitPopUpLeavesTheGame () {
 		Program.Play ("ExitPopUp", "RateUs_Android=market://details?id=pottery", "MoreFun_Android=market://search?q=kids");
 		ExitPopUp exit = Script<ExitPopUp> ();
 		GameObject[] page = { exit.playOfMainPage, exit.rateOfMainPage, exit.moreFunOfMainPage };
@@ -456,7 +456,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J16_EndingScene () {
+	public void EndingScene () {
 		Program.Play ("last_scene_script");
 		Near (0f, 4.71f, At ("text").localPosition);
 		Assert.True (GameObject.Find ("text_sound").GetComponent<AudioSource> ().playing && GameObject.Find ("Band-2").GetComponent<AudioSource> ().playing);
@@ -471,7 +471,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J17_JewelleryThreading () {
+	public void JewelleryThreading () {
 		Program.Play ("selected_jewlery=1", "selected_braslet=1", "selected_neclus=0", "store_material=1", "thread_hook_script");
 		thread_hook_script hook = Script<thread_hook_script> ();
 		Assert.True (hook.select_jewllery_stand[1].activeSelf && hook.b_selected[1].activeSelf && hook.n_selected[0].activeSelf && hook.b1_gold_silver_stand[1].activeSelf);
