@@ -33,21 +33,21 @@ public class thread_hook_script : MonoBehaviour {
 		Camera.main.aspect = 1.5f;
 		if (GameManager.Instance.selected_jewlery == 1) {
 			yield return new WaitForSeconds (1f);
-			iTween.MoveTo (GameObject.Find ("text"), iTween.Hash ("Position", new Vector3 (0f, -2.24f, 0f), "time", 1f, "islocal", true, "easetype", ("linear")));
+			iTween.MoveTo (GameObject.Find ("text"), iTween.Hash ("Position", new Vector3 (0f, -2.24f, 0f), "time", 1f, "islocal", true, "easetype", "linear"));
 			GameObject.Find ("text_sound").GetComponent<AudioSource> ().Play ();
 			yield return new WaitForSeconds (3f);
-			iTween.MoveTo (GameObject.Find ("text"), iTween.Hash ("Position", new Vector3 (0f, 4.71f, 0f), "time", 1f, "islocal", true, "easetype", ("linear")));
+			iTween.MoveTo (GameObject.Find ("text"), iTween.Hash ("Position", new Vector3 (0f, 4.71f, 0f), "time", 1f, "islocal", true, "easetype", "linear"));
 			yield return new WaitForSeconds (1f);
 		} else if (GameManager.Instance.selected_jewlery == 2) {
 			yield return new WaitForSeconds (1f);
-			iTween.MoveTo (GameObject.Find ("text (1)"), iTween.Hash ("Position", new Vector3 (0f, -2.24f, 0f), "time", 1f, "islocal", true, "easetype", ("linear")));
+			iTween.MoveTo (GameObject.Find ("text (1)"), iTween.Hash ("Position", new Vector3 (0f, -2.24f, 0f), "time", 1f, "islocal", true, "easetype", "linear"));
 			GameObject.Find ("text_sound (1)").GetComponent<AudioSource> ().Play ();
 			yield return new WaitForSeconds (3f);
-			iTween.MoveTo (GameObject.Find ("text (1)"), iTween.Hash ("Position", new Vector3 (0f, 4.71f, 0f), "time", 1f, "islocal", true, "easetype", ("linear")));
+			iTween.MoveTo (GameObject.Find ("text (1)"), iTween.Hash ("Position", new Vector3 (0f, 4.71f, 0f), "time", 1f, "islocal", true, "easetype", "linear"));
 			yield return new WaitForSeconds (1f);
 		}
 		yield return new WaitForSeconds (1f);
-		iTween.MoveTo(GameObject.Find ("stands"), iTween.Hash ("Position",new Vector3(0.16f,-0.85f,0f),"time",2f,"islocal",true,"easetype",("linear")));
+		iTween.MoveTo(GameObject.Find ("stands"), iTween.Hash ("Position",new Vector3(0.16f,-0.85f,0f),"time",2f,"islocal",true,"easetype","linear"));
 		GameObject.Find ("melting_machine").GetComponent<AudioSource> ().Play ();
 		yield return new WaitForSeconds(1f);
 		GameObject.Find ("Canvas").transform.Find ("hook_button").gameObject.SetActive (true);
@@ -77,19 +77,19 @@ public class thread_hook_script : MonoBehaviour {
 		if (GameManager.Instance.selected_braslet == 1) {
 			b1_gold_silver_stand [GameManager.Instance.store_material].transform.GetChild(0).GetComponent<SpriteRenderer> ().enabled = true;
 			b1_gold_silver_stand [GameManager.Instance.store_material].transform.GetChild(1).GetComponent<SpriteRenderer> ().enabled = true;
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(3.51f,2.6f,0f),"time", 1f,"islocal",true,"easetype",(iTween.EaseType.easeInOutBounce),"oncomplete","active_button","oncompletetarget",gameObject));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(3.51f,2.6f,0f),"time", 1f,"islocal",true,"easetype",iTween.EaseType.easeInOutBounce,"oncomplete","active_button","oncompletetarget",gameObject));
 		} else if (GameManager.Instance.selected_braslet == 2) {
 			b2_gold_silver_stand [GameManager.Instance.store_material].transform.GetChild(0).GetComponent<SpriteRenderer> ().enabled = true;
 			b2_gold_silver_stand [GameManager.Instance.store_material].transform.GetChild(1).GetComponent<SpriteRenderer> ().enabled = true;
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(3.51f,2.6f,0f),"time", 1f,"islocal",true,"easetype",(iTween.EaseType.easeInOutBounce),"oncomplete","active_button","oncompletetarget",gameObject));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(3.51f,2.6f,0f),"time", 1f,"islocal",true,"easetype",iTween.EaseType.easeInOutBounce,"oncomplete","active_button","oncompletetarget",gameObject));
 		} else if (GameManager.Instance.selected_neclus == 1) {
 			n1_gold_silver_stand [GameManager.Instance.store_material].transform.GetChild(0).GetComponent<SpriteRenderer> ().enabled = true;
 			n1_gold_silver_stand [GameManager.Instance.store_material].transform.GetChild(1).GetComponent<SpriteRenderer> ().enabled = true;
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(3.51f,2.6f,0f),"time", 1f,"islocal",true,"easetype",(iTween.EaseType.easeInOutBounce),"oncomplete","active_button","oncompletetarget",gameObject));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(3.51f,2.6f,0f),"time", 1f,"islocal",true,"easetype",iTween.EaseType.easeInOutBounce,"oncomplete","active_button","oncompletetarget",gameObject));
 		} else if (GameManager.Instance.selected_neclus == 2) {
 			n2_gold_silver_stand [GameManager.Instance.store_material].transform.GetChild(0).GetComponent<SpriteRenderer> ().enabled = true;
 			n2_gold_silver_stand [GameManager.Instance.store_material].transform.GetChild(1).GetComponent<SpriteRenderer> ().enabled = true;
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(3.51f,2.6f,0f),"time", 1f,"islocal",true,"easetype",(iTween.EaseType.easeInOutBounce),"oncomplete","active_button","oncompletetarget",gameObject));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(3.51f,2.6f,0f),"time", 1f,"islocal",true,"easetype",iTween.EaseType.easeInOutBounce,"oncomplete","active_button","oncompletetarget",gameObject));
 		}
 	}
 	IEnumerator active_button(){
@@ -110,55 +110,55 @@ public class thread_hook_script : MonoBehaviour {
 	}
 	IEnumerator machine_working() {
 		if (GameManager.Instance.selected_braslet == 1) {
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(2.06f,2.6f,0f),"time", 1.5f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(2.06f,2.6f,0f),"time", 1.5f,"islocal",true,"easetype","linear"));
 			yield return new WaitForSeconds(1.5f);
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(2.06f,2.334f,0f),"time", .3f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(2.06f,2.334f,0f),"time", .3f,"islocal",true,"easetype","linear"));
 			yield return new WaitForSeconds(.3f);
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(2.06f,2.6f,0f),"time", .3f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(2.06f,2.6f,0f),"time", .3f,"islocal",true,"easetype","linear"));
 			GameObject.Find("picking_sound").GetComponent<AudioSource>().Play();
 			GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
 			GameObject.Find ("particle1").GetComponent<AudioSource> ().Play ();
 			yield return new WaitForSeconds(.3f);
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-1.718f,2.6f,0f),"time", 1.5f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-1.718f,2.6f,0f),"time", 1.5f,"islocal",true,"easetype","linear"));
 			yield return new WaitForSeconds(1.5f);
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-1.718f,2.334f,0f),"time", .3f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-1.718f,2.334f,0f),"time", .3f,"islocal",true,"easetype","linear"));
 			yield return new WaitForSeconds(.3f);
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-1.718f,2.6f,0f),"time", .3f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-1.718f,2.6f,0f),"time", .3f,"islocal",true,"easetype","linear"));
 			GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
 			GameObject.Find ("particle1").GetComponent<AudioSource> ().Play ();
 			GameObject.Find("picking_sound").GetComponent<AudioSource>().Play();
 			yield return new WaitForSeconds(.3f);
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-5.59f,2.6f,0f),"time", 1.5f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-5.59f,2.6f,0f),"time", 1.5f,"islocal",true,"easetype","linear"));
 			yield return new WaitForSeconds(1f);
-			iTween.MoveTo(GameObject.Find("stands"), iTween.Hash ("Position",new Vector3(0.16f,5.81f,0f),"time",2f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find("stands"), iTween.Hash ("Position",new Vector3(0.16f,5.81f,0f),"time",2f,"islocal",true,"easetype","linear"));
 			yield return new WaitForSeconds(1.5f);
 			StartCoroutine ("wait");
 		} else if (GameManager.Instance.selected_braslet == 2) {
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(2.18f,2.6f,0f),"time", 1.5f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(2.18f,2.6f,0f),"time", 1.5f,"islocal",true,"easetype","linear"));
 			yield return new WaitForSeconds(1.5f);
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(2.18f,2.334f,0f),"time", .3f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(2.18f,2.334f,0f),"time", .3f,"islocal",true,"easetype","linear"));
 			yield return new WaitForSeconds(.3f);
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(2.18f,2.6f,0f),"time", .3f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(2.18f,2.6f,0f),"time", .3f,"islocal",true,"easetype","linear"));
 			GameObject.Find("picking_sound").GetComponent<AudioSource>().Play();
 			GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
 			GameObject.Find ("particle1").GetComponent<AudioSource> ().Play ();
 			yield return new WaitForSeconds(.3f);
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-1.868f,2.6f,0f),"time", 1.5f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-1.868f,2.6f,0f),"time", 1.5f,"islocal",true,"easetype","linear"));
 			yield return new WaitForSeconds(1.5f);
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-1.868f,2.334f,0f),"time", .3f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-1.868f,2.334f,0f),"time", .3f,"islocal",true,"easetype","linear"));
 			yield return new WaitForSeconds(.3f);
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-1.868f,2.6f,0f),"time", .3f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-1.868f,2.6f,0f),"time", .3f,"islocal",true,"easetype","linear"));
 			GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
 			GameObject.Find ("particle1").GetComponent<AudioSource> ().Play ();
 			GameObject.Find("picking_sound").GetComponent<AudioSource>().Play();
 			yield return new WaitForSeconds(.3f);
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-5.59f,2.6f,0f),"time", 1.5f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-5.59f,2.6f,0f),"time", 1.5f,"islocal",true,"easetype","linear"));
 			yield return new WaitForSeconds(1f);
-			iTween.MoveTo(GameObject.Find("stands"), iTween.Hash ("Position",new Vector3(0.16f,5.81f,0f),"time",2f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find("stands"), iTween.Hash ("Position",new Vector3(0.16f,5.81f,0f),"time",2f,"islocal",true,"easetype","linear"));
 			yield return new WaitForSeconds(1.5f);
 			StartCoroutine ("wait");
 		} else if (GameManager.Instance.selected_neclus == 1) {
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(1.5f,2.9f,0f),"time", 1.5f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(1.5f,2.9f,0f),"time", 1.5f,"islocal",true,"easetype","linear"));
 			yield return new WaitForSeconds(1.5f);
 			GameObject.Find ("needle").GetComponent<Animator> ().enabled = true;
 			GameObject.Find ("drill_machine").GetComponent<AudioSource> ().Play ();
@@ -167,7 +167,7 @@ public class thread_hook_script : MonoBehaviour {
 			GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
 			GameObject.Find ("particle1").GetComponent<AudioSource> ().Play ();
 			yield return new WaitForSeconds(.3f);
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-1.17f,2.9f,0f),"time", 1.5f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-1.17f,2.9f,0f),"time", 1.5f,"islocal",true,"easetype","linear"));
 			yield return new WaitForSeconds(1.5f);
 			GameObject.Find ("needle").GetComponent<Animator> ().enabled = true;
 			GameObject.Find ("drill_machine").GetComponent<AudioSource> ().Play ();
@@ -176,13 +176,13 @@ public class thread_hook_script : MonoBehaviour {
 			GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
 			GameObject.Find ("particle1").GetComponent<AudioSource> ().Play ();
 			yield return new WaitForSeconds(.3f);
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-5.59f,2.9f,0f),"time", 1.5f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-5.59f,2.9f,0f),"time", 1.5f,"islocal",true,"easetype","linear"));
 			yield return new WaitForSeconds(1f);
-			iTween.MoveTo(GameObject.Find("stands"), iTween.Hash ("Position",new Vector3(0.16f,5.81f,0f),"time",2f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find("stands"), iTween.Hash ("Position",new Vector3(0.16f,5.81f,0f),"time",2f,"islocal",true,"easetype","linear"));
 			yield return new WaitForSeconds(1.5f);
 			StartCoroutine ("wait");
 		} else if (GameManager.Instance.selected_neclus == 2) {
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(1.71f,2.77f,0f),"time", 1.5f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(1.71f,2.77f,0f),"time", 1.5f,"islocal",true,"easetype","linear"));
 			yield return new WaitForSeconds(1.5f);
 			GameObject.Find ("needle").GetComponent<Animator> ().enabled = true;
 			GameObject.Find ("drill_machine").GetComponent<AudioSource> ().Play ();
@@ -191,7 +191,7 @@ public class thread_hook_script : MonoBehaviour {
 			GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
 			GameObject.Find ("particle1").GetComponent<AudioSource> ().Play ();
 			yield return new WaitForSeconds(.3f);
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-1.41f,2.77f,0f),"time", 1.5f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-1.41f,2.77f,0f),"time", 1.5f,"islocal",true,"easetype","linear"));
 			yield return new WaitForSeconds(1.5f);
 			GameObject.Find ("needle").GetComponent<Animator> ().enabled = true;
 			GameObject.Find ("drill_machine").GetComponent<AudioSource> ().Play ();
@@ -200,9 +200,9 @@ public class thread_hook_script : MonoBehaviour {
 			GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
 			GameObject.Find ("particle1").GetComponent<AudioSource> ().Play ();
 			yield return new WaitForSeconds(.3f);
-			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-5.59f,2.77f,0f),"time", 1.5f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find ("h_t_machine"), iTween.Hash ("Position",new Vector3(-5.59f,2.77f,0f),"time", 1.5f,"islocal",true,"easetype","linear"));
 			yield return new WaitForSeconds(1f);
-			iTween.MoveTo(GameObject.Find ("stands"), iTween.Hash ("Position",new Vector3(0.16f,5.81f,0f),"time",2f,"islocal",true,"easetype",("linear")));
+			iTween.MoveTo(GameObject.Find ("stands"), iTween.Hash ("Position",new Vector3(0.16f,5.81f,0f),"time",2f,"islocal",true,"easetype","linear"));
 			yield return new WaitForSeconds(1.5f);
 			StartCoroutine ("wait");
 		}
