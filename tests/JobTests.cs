@@ -61,7 +61,10 @@ public class JobTests {
 		Near (-4.11f, 0f, At ("truckitems").localPosition);
 		Assert.True (crane.rightglow.activeSelf && Button ("right"));
 
-		Program.Play ("Right_Btn");
+		// The lever is off as soon as it is tapped, so a quick second tap cannot start the next step too.
+		Program.Play ("Right_Btn/0.05");
+		Assert.False (Button ("right"));
+		while (World.Busy) World.Frame ();
 		Near (-4.11f, 0f, At ("bg").localPosition);
 		Assert.True (crane.bolt.All (bolt => bolt.GetComponent<Animator> ().enabled));
 
@@ -86,13 +89,16 @@ public class JobTests {
 
 	[Fact]
 	public void ConveyerMotorFanAndFunnelFillTheTruck () {
-		Program.Play ("Scene4", "conveyer_Belt_Btn1");
+		// The motor is tapped as soon as it lights, and stays off while it runs.
+		Program.Play ("Scene4", "conveyer_Belt_Btn1/0.1");
+		while (!Button ("motor_off")) World.Frame ();
 		Scene4 belt = Script<Scene4> ();
 		Assert.True (belt.mud1_ground.activeSelf && belt.mud2_ground.activeSelf && belt.mud3_ground.activeSelf);
 		Assert.False (belt.mud1_con.activeSelf || belt.mud2_con.activeSelf || belt.mud3_con.activeSelf);
 		Assert.True (belt.motor_glow.activeSelf && Button ("motor_off"));
 
 		Program.Play ("Motor_Btn");
+		Assert.False (belt.motor_glow.activeSelf || Button ("motor_off"));
 		Assert.True (belt.handle1_glow.activeSelf);
 		Program.Play ("Handle1_Btn");
 		Assert.True (belt.handle2_glow.activeSelf);

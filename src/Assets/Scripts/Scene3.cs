@@ -68,6 +68,7 @@ public class Scene3 : MonoBehaviour {
 		GameObject.Find("particles").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("particles (1)").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("particles (2)").GetComponent<ParticleSystem>().Play();
+		GameObject.Find("right").GetComponent<tk2dButton>().enabled = false;
 		right++;
 		if (right == 1)
 		{
@@ -90,6 +91,7 @@ public class Scene3 : MonoBehaviour {
 		GameObject.Find("particles").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("particles (1)").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("particles (2)").GetComponent<ParticleSystem>().Play();
+		GameObject.Find("up").GetComponent<tk2dButton>().enabled = false;
 		up++;
 		if (up == 1)
 		{
@@ -112,6 +114,7 @@ public class Scene3 : MonoBehaviour {
 		GameObject.Find("particles").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("particles (1)").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("particles (2)").GetComponent<ParticleSystem>().Play();
+		GameObject.Find("down").GetComponent<tk2dButton>().enabled = false;
 		down++;
 		if (down == 1)
 		{

@@ -116,12 +116,12 @@ public class Scene4 : MonoBehaviour {
 		{
 			bolts[i].GetComponent<Animator>().enabled = false;
 			yield return new WaitForSeconds (0.1f);
-			motor_glow.SetActive(true);
-			
-			GameObject.Find("motor_off").GetComponent<tk2dButton>().enabled = true;
 
 			GameObject.Find("hitmotor").GetComponent<ParticleSystem>().Play();
 		}
+		motor_glow.SetActive(true);
+		
+		GameObject.Find("motor_off").GetComponent<tk2dButton>().enabled = true;
 		
 	}
 
