@@ -90,7 +90,7 @@ public class RewardedButtonGameObject : MonoBehaviour
 
     void Update()
     {
-        if (myBoxCollider)
+        if (myBoxCollider && videoIcon)
         {
             
             adAvailable = Advertisement.IsReady(placementId);
