@@ -91,7 +91,7 @@ public class JobTests {
 	public void ConveyerMotorFanAndFunnelFillTheTruck () {
 		// The motor is tapped as soon as it lights, and stays off while it runs.
 		Program.Play ("Scene4", "conveyer_Belt_Btn1/0.1");
-		while (!Button ("motor_off")) World.Frame ();
+		while (!Button ("motor_off") && World.Busy) World.Frame ();
 		Scene4 belt = Script<Scene4> ();
 		Assert.True (belt.mud1_ground.activeSelf && belt.mud2_ground.activeSelf && belt.mud3_ground.activeSelf);
 		Assert.False (belt.mud1_con.activeSelf || belt.mud2_con.activeSelf || belt.mud3_con.activeSelf);
